@@ -1,0 +1,9 @@
+[System.Serializable]
+public enum sides {
+	Top,
+	Bottom,
+	Front,
+	Back,
+	Left,
+	Right
+}
