@@ -102,4 +102,99 @@ public class GameTests {
 		Program.Command("mouse 400 300 1");
 		Assert.Equal(1, Inventory.stone);
 	}
+
+	[Fact]
+	public void TheInventoryShowsInTheShopsRangeOrWithEAndItsLastRowsAfterTheAlloyDrill() {
+		Assert.DoesNotContain("Label Plutonium: 0", Drawn());
+		Program.Command("goto 37 46 16.5");
+		Assert.DoesNotContain("Window Inventory", Drawn());
+		Assert.DoesNotContain("Toggle Shop", Drawn());
+		Shop.ccaDrillBuy = false;
+		Program.Command("key E 1");
+		Assert.Subset(Drawn().ToHashSet(), new[] { "Window Inventory", "Label Plutonium: 0", "Label Iridium: 0", "Label Power Core: 0" }.ToHashSet());
+	}
+
+	[Fact]
+	public void EachPurchaseTakesItsCostAndHasItsEffect() {
+		Inventory.iron = 5;
+		Inventory.bronze = 5;
+		Inventory.chrome = 4;
+		Inventory.cobalt = 5;
+		Inventory.gold = 2;
+		Inventory.quartz = 15;
+		Inventory.plutonium = 7;
+		Inventory.iridium = 5;
+		Click("Shop");
+		Click("Iron Drill: 5 Iron");
+		Assert.Equal(4, BlockInstantiate.drillTime);
+		Click("Bronze Drill: 5 Bronze");
+		Assert.Equal(3, BlockInstantiate.drillTime);
+		Click("Cobalt-Chrome Alloy Drill: 2 Chrome, 3 Cobalt");
+		Assert.Equal(2, BlockInstantiate.drillTime);
+		Click("Uranium Refinery: 1 Chrome, 2 Gold, 5 Quartz");
+		Click("Reactor Power Core: 1 Plutonium, 5 Quartz, 1 Cobalt");
+		Assert.Equal(1, Inventory.powerCore);
+		Click("Black Market Radio: 1 Power Core, 1 Chrome, 5 Plutonium");
+		Click("Reactor Power Core: 1 Plutonium, 5 Quartz, 1 Cobalt");
+		Click("Iridum Drill: 5 Iridium, 1 Power Core");
+		Assert.Equal(1, BlockInstantiate.drillTime);
+		Assert.Subset(Drawn().ToHashSet(), new[] { "Toggle Uranium Refinery", "Toggle Black Market" }.ToHashSet());
+		Assert.All(typeof(Inventory).GetFields().Where(f => f.FieldType == typeof(int)), count => Assert.Equal(0, count.GetValue(null)));
+	}
+
+	[Fact]
+	public void APurchaseWithoutEnoughDoesNothing() {
+		Inventory.iron = 4;
+		Click("Shop");
+		Click("Iron Drill: 5 Iron");
+		Assert.Equal(4, Inventory.iron);
+		Assert.Equal(5, BlockInstantiate.drillTime);
+		Assert.Contains("Button Iron Drill: 5 Iron", Drawn());
+	}
+
+	[Fact]
+	public void TheSmelteryTurnsOresIntoOthers() {
+		Inventory.copper = 1;
+		Inventory.tin = 1;
+		Inventory.amethyst = 5;
+		Inventory.ruby = 3;
+		Inventory.mIron = 2;
+		Click("Smeltery");
+		Click("Bronze: 1 Copper, 1 Tin");
+		Click("4 Quartz, 1 Iron: 5 Amethyst");
+		Click("2 Quartz, 1 Chromium: 3 Ruby");
+		Click("2 Meteoric Iron: 1 Cobalt, 2 Iron");
+		Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 6, 3, 1, 1 }, new[] { Inventory.copper, Inventory.tin, Inventory.amethyst, Inventory.ruby, Inventory.mIron, Inventory.bronze, Inventory.quartz, Inventory.iron, Inventory.chrome, Inventory.cobalt });
+	}
+
+	[Fact]
+	public void TheRefineryMakesPlutoniumAndTheBlackMarketIridium() {
+		Shop.ccaDrillBuy = false;
+		Inventory.chrome = 1;
+		Inventory.gold = 2;
+		Inventory.quartz = 5;
+		Inventory.uranium = 1;
+		Click("Shop");
+		Click("Uranium Refinery: 1 Chrome, 2 Gold, 5 Quartz");
+		Click("Shop");
+		Click("Uranium Refinery");
+		Click("Plutonium: 1 Uranium");
+		Assert.Equal(new[] { 0, 1 }, new[] { Inventory.uranium, Inventory.plutonium });
+		Shop.blackMarket = false;
+		Inventory.plutonium = 3;
+		Click("Uranium Refinery");
+		Click("Black Market");
+		Click("Iridium: 3 Plutonium");
+		Assert.Equal(new[] { 0, 1 }, new[] { Inventory.plutonium, Inventory.iridium });
+	}
+
+	[Fact]
+	public void HoldingBTwoSecondsRecallsThePlayer() {
+		Program.Command("goto 37 42 21.4");
+		Program.Command("key B 1.5");
+		Assert.Contains("Label Recall: 75%", Drawn());
+		Assert.Equal(new Vector3(37, 42, 21.4f), Program.player.transform.position);
+		Program.Command("key B 2");
+		Assert.Equal(new Vector3(37, 46, 15.4f), Program.player.transform.position);
+	}
 }

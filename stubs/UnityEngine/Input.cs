@@ -33,10 +33,15 @@ namespace UnityEngine {
 		public static Vector3? click;
 		static Vector3 origin;
 
-		static bool Draw(string kind, Rect position, string text) {
+		static Rect Draw(string kind, Rect position, string text) {
 			Rect onScreen = new Rect(position.x + origin.x, position.y + origin.y, position.width, position.height);
 			drawn.Add((kind, text, onScreen));
-			if (kind != "Label" && click.HasValue && onScreen.Contains(click.Value)) {
+			return onScreen;
+		}
+
+		// The first control drawn under the click takes it.
+		static bool Clicked(Rect onScreen) {
+			if (click.HasValue && onScreen.Contains(click.Value)) {
 				click = null;
 				return true;
 			}
@@ -48,11 +53,11 @@ namespace UnityEngine {
 		}
 
 		public static bool Button(Rect position, string text) {
-			return Draw("Button", position, text);
+			return Clicked(Draw("Button", position, text));
 		}
 
 		public static bool Toggle(Rect position, bool value, string text) {
-			return Draw("Toggle", position, text) != value;
+			return Clicked(Draw("Toggle", position, text)) != value;
 		}
 
 		// Its controls are placed relative to the window.
