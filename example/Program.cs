@@ -65,8 +65,12 @@ public static class Program {
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}
 
-	static void Frames(string seconds) {
-		for (int i = (int)Math.Round(Number(seconds) / Time.deltaTime); i > 0; i--) {
+	// Nothing is held in the frame before a press, as between any two presses; then it is held for that many seconds of frames.
+	static void Hold(string seconds, Action press) {
+		int frames = (int)Math.Round(Number(seconds) / Time.deltaTime);
+		Frame();
+		press();
+		for (; frames > 0; frames--) {
 			Frame();
 		}
 	}
@@ -80,14 +84,11 @@ public static class Program {
 					GUI.click = new Vector3(Number(w[1]), Number(w[2]), 0);
 					Frame();
 				} else {
-					// The button is up for the frame in which the pointer moves, as between any two presses.
-					Frame();
-					Input.mouseHeld = true;
-					Frames(w[3]);
+					Hold(w[3], () => Input.mouseHeld = true);
 				}
 			} else if (w[0] == "key") {
-				Input.keysHeld.Add(Enum.Parse<KeyCode>(w[1], true));
-				Frames(w[2]);
+				KeyCode key = Enum.Parse<KeyCode>(w[1], true);
+				Hold(w[2], () => Input.keysHeld.Add(key));
 			} else if (w[0] == "goto") {
 				player.transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
 				Frame();
