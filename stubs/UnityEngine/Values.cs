@@ -76,14 +76,7 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color magenta { get { return new Color(1, 0, 1, 1); } }
+		public static Color magenta { get { return new Color { r = 1, b = 1, a = 1 }; } }
 	}
 
 	public static class Mathf {
