@@ -46,6 +46,10 @@ public static class Program {
 		Send("Start");
 	}
 
+	public static GameObject[] Blocks() {
+		return GameObject.scene.Where(o => o.GetComponent<MeshCollider>() != null).ToArray();
+	}
+
 	static void Send(string message) {
 		foreach (GameObject obj in GameObject.scene.ToArray()) {
 			if (GameObject.scene.Contains(obj)) {
@@ -96,7 +100,7 @@ public static class Program {
 				player.transform.eulerAngles = new Vector3(Number(w[2]), Number(w[1]), 0);
 				Frame();
 			} else if (w[0] == "blocks") {
-				foreach (GameObject block in GameObject.scene.Where(o => o.GetComponent<MeshCollider>() != null)) {
+				foreach (GameObject block in Blocks()) {
 					Console.WriteLine(block.tag + " " + block.transform.position);
 				}
 			} else {

@@ -22,12 +22,8 @@ public class GameTests {
 		Program.Frame();
 	}
 
-	static GameObject[] Blocks() {
-		return GameObject.scene.Where(o => o.GetComponent<MeshCollider>() != null).ToArray();
-	}
-
 	static string[] OreSpots() {
-		return Blocks().Where(b => b.tag != "Untagged").Select(b => b.transform.position.ToString()).OrderBy(p => p).ToArray();
+		return Program.Blocks().Where(b => b.tag != "Untagged").Select(b => b.transform.position.ToString()).OrderBy(p => p).ToArray();
 	}
 
 	static string[] Drawn() {
@@ -43,22 +39,22 @@ public class GameTests {
 	[Fact]
 	public void TheStartShowsTheFirstFrameAndTheFirstBlock() {
 		Assert.Subset(Drawn().ToHashSet(), new[] { "Label Dig: 0%", "Label Recall: 0%", "Toggle Shop", "Toggle Smeltery", "Window Inventory", "Label Stone: 0" }.ToHashSet());
-		Assert.Equal("Stone", Blocks().Single().tag);
-		Assert.Equal(firstBlock, Blocks().Single().transform.position);
+		Assert.Equal("Stone", Program.Blocks().Single().tag);
+		Assert.Equal(firstBlock, Program.Blocks().Single().transform.position);
 	}
 
 	[Fact]
 	public void DiggingTheBlockAheadCountsItAndLeavesABlankAndOresAroundIt() {
 		Program.Command("mouse 400 300 5");
 		Assert.Equal(1, Inventory.stone);
-		Assert.Equal("Untagged", Blocks().Single(b => b.transform.position == firstBlock).tag);
+		Assert.Equal("Untagged", Program.Blocks().Single(b => b.transform.position == firstBlock).tag);
 		Assert.Equal(5, OreSpots().Length);
 
 		// Neither the blank in the hole nor the sky is dug.
 		Program.Command("mouse 400 300 5");
 		Program.Command("look 0 -90");
 		Program.Command("mouse 400 300 5");
-		Assert.Equal(6, Blocks().Length);
+		Assert.Equal(6, Program.Blocks().Length);
 		Assert.Equal(1, Inventory.stone);
 	}
 
@@ -88,8 +84,8 @@ public class GameTests {
 		Program.Command("mouse 400 300 5");
 		Program.Command("goto 37 46 25.4");
 		Program.Command("mouse 400 300 5");
-		Assert.Equal(4, Blocks().Count(b => b.tag == "Untagged"));
-		Assert.Equal(Blocks().Length, Blocks().Select(b => b.transform.position).Distinct().Count());
+		Assert.Equal(4, Program.Blocks().Count(b => b.tag == "Untagged"));
+		Assert.Equal(Program.Blocks().Length, Program.Blocks().Select(b => b.transform.position).Distinct().Count());
 	}
 
 	[Fact]
@@ -97,7 +93,7 @@ public class GameTests {
 		Program.Command("mouse 400 300 4.5");
 		Assert.Contains("Label Dig: 90%", Drawn());
 		Program.Command("mouse 400 300 4.5");
-		Assert.Single(Blocks());
+		Assert.Single(Program.Blocks());
 		BlockInstantiate.drillTime = 1;
 		Program.Command("mouse 400 300 1");
 		Assert.Equal(1, Inventory.stone);
