@@ -192,5 +192,8 @@ public class GameTests {
 		Assert.Equal(new Vector3(37, 42, 21.4f), Program.player.transform.position);
 		Program.Command("key B 2");
 		Assert.Equal(new Vector3(37, 46, 15.4f), Program.player.transform.position);
+
+		// The editor attaches a component only from the file named after its class.
+		Assert.Single(System.IO.Directory.GetFiles(AppContext.BaseDirectory + "../../../../src", nameof(RecallTimer) + ".cs", System.IO.SearchOption.AllDirectories));
 	}
 }
