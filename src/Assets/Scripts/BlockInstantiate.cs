@@ -25,7 +25,7 @@ public class BlockInstantiate : MonoBehaviour {
 	}
 
 	public virtual void OnGUI() {
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(UnityEngine.Screen.width - 80), (float)(UnityEngine.Screen.height - 25), (float)200, (float)50), ((("Dig: " + UnityEngine.Mathf.RoundToInt(time * (100 / drillTime))) + "%")));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 80, UnityEngine.Screen.height - 25, 200, 50), ((("Dig: " + UnityEngine.Mathf.RoundToInt(time * (100 / drillTime))) + "%")));
 	}
 
 	public virtual void Run() {
@@ -230,7 +230,7 @@ public class BlockInstantiate : MonoBehaviour {
 				}
 			}
 		}
-		player.SendMessage("AddInv", hitGlobal.collider.gameObject.tag.ToString());
+		player.SendMessage("AddInv", hitGlobal.collider.gameObject.tag);
 		UnityEngine.Object.Destroy(hitGlobal.collider.gameObject);
 	}
 
