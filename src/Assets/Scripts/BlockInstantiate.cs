@@ -80,9 +80,9 @@ public class BlockInstantiate : MonoBehaviour {
 		return UnityEngine.Random.Range(0, ores.Length);
 	}
 
-	public virtual void getBlockSides(string sides) {
+	public virtual void getBlockSides(string side) {
 		RaycastHit hit = default(RaycastHit);
-		if (sides == "Top") {
+		if (side == "Top") {
 			UnityEngine.MonoBehaviour.print("Top");
 			if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.down, out hit, 4)) {
 				UnityEngine.MonoBehaviour.print("down");
@@ -106,7 +106,7 @@ public class BlockInstantiate : MonoBehaviour {
 			}
 		}
 		else {
-			if (sides == "Back") {
+			if (side == "Back") {
 				UnityEngine.MonoBehaviour.print("Back");
 				if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.down, out hit, 4)) {
 					UnityEngine.MonoBehaviour.print("down");
@@ -130,7 +130,7 @@ public class BlockInstantiate : MonoBehaviour {
 				}
 			}
 			else {
-				if (sides == "Bottom") {
+				if (side == "Bottom") {
 					UnityEngine.MonoBehaviour.print("Bottom");
 					if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.back, out hit, 4)) {
 						UnityEngine.MonoBehaviour.print("back");
@@ -154,7 +154,7 @@ public class BlockInstantiate : MonoBehaviour {
 					}
 				}
 				else {
-					if (sides == "Left") {
+					if (side == "Left") {
 						UnityEngine.MonoBehaviour.print("Left");
 						if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.back, out hit, 4)) {
 							UnityEngine.MonoBehaviour.print("back");
@@ -178,7 +178,7 @@ public class BlockInstantiate : MonoBehaviour {
 						}
 					}
 					else {
-						if (sides == "Right") {
+						if (side == "Right") {
 							UnityEngine.MonoBehaviour.print("Right");
 							if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.back, out hit, 4)) {
 								UnityEngine.MonoBehaviour.print("back");
@@ -202,7 +202,7 @@ public class BlockInstantiate : MonoBehaviour {
 							}
 						}
 						else {
-							if (sides == "Front") {
+							if (side == "Front") {
 								UnityEngine.MonoBehaviour.print("Front");
 								if (!UnityEngine.Physics.Raycast(hitGlobal.collider.gameObject.transform.position, UnityEngine.Vector3.back, out hit, 4)) {
 									UnityEngine.MonoBehaviour.print("back");
